@@ -443,12 +443,12 @@ namespace SnapOcr {
 
         public Boolean SaveFile(string fnam, string text) {
             try {
+                if (text == "") return false;
                 // http://msdn2.microsoft.com/en-us/library/z0d1dz26.aspx
                 // Note the using block is terminated by the using statement,
                 //    indicating that the object will be closed and disposed
                 using (StreamWriter sw = new StreamWriter(fnam)) {
                     // Add some text to the file.
-                    if (text == "") return false;
                     string key = Encode(text, "PentiumPC");
                     sw.Write(key);
                     sw.Flush();
