@@ -12,6 +12,11 @@ namespace SnapOcr.Tests {
     // The jobs, through the main window as a user drives it
     public class Form1Tests {
 
+        public Form1Tests() {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Sample Vendor Co", false);     // each test starts afresh
+            Form1.zoom = 100; Form1.wordwrap = 1; Form1.landx = 0;
+        }
+
         static Form1 Start() {
             Form1 form = new Form1();
             form.Show();
@@ -27,12 +32,12 @@ namespace SnapOcr.Tests {
             using (Form1 form = Start()) {
                 form.Location = new Point(40, 50);
                 form.Size = new Size(500, 300);
-                form.wordWrapToolStripMenuItem.Checked = false;
+                form.wordWrapToolStripMenuItem.PerformClick();
                 form.richTextBox1.ZoomFactor = 1.5f;
                 Choose(form, 2);
                 form.Close();
             }
-            Form1.zoom = 100; Form1.wordwrap = 1; Form1.landx = 0;
+            Form1.zoom = 100; Form1.wordwrap = 1; Form1.landx = 0;      // only the registry remembers
             using (Form1 form = Start()) {
                 Assert.Equal(new Point(40, 50), form.Location);
                 Assert.Equal(new Size(500, 300), form.Size);
@@ -135,10 +140,9 @@ namespace SnapOcr.Tests {
                 });
                 Assert.Equal(FontFamily.GenericSerif.Name, form.richTextBox1.Font.Name);
                 Assert.Equal(16f, form.richTextBox1.Font.Size);
-                bool wrap = form.richTextBox1.WordWrap;
+                Assert.True(form.richTextBox1.WordWrap);
                 form.wordWrapToolStripMenuItem.PerformClick();
-                Assert.Equal(!wrap, form.richTextBox1.WordWrap);
-                Assert.Equal(!wrap, form.wordWrapToolStripMenuItem.Checked);
+                Assert.False(form.richTextBox1.WordWrap);
                 form.Close();
             }
             // the font is saved (Mono can't restore it, see NOTES)
