@@ -53,10 +53,13 @@ namespace SnapOcr {
             PrintDialog1.UseEXDialog = true;
             PrintDialog1.AllowSomePages = true;
             PrintDialog1.ShowHelp = true;
+            docToPrint.PrintPage -= new PrintPageEventHandler(document_PrintText);     // only this job's handler
+            docToPrint.PrintPage -= new PrintPageEventHandler(document_PrintPage);
             if (txt) {
                 docToPrint.PrintPage += new PrintPageEventHandler(document_PrintText);
                 lines = mtext.Split(param);     // split the lines
                 lp = 0;
+                page = 1;
                 int idx = 0;
                 foreach (string str in lines) {     // trim the ends
                     lines[idx++] = str.TrimEnd(trimParam);

@@ -167,6 +167,9 @@ namespace SnapOcr {
             }
             catch {
             } 
+            finally {
+                foreach (RegistryKey key in registryKey) if (key != null) key.Close();
+            }
         }
 
 
@@ -203,6 +206,7 @@ namespace SnapOcr {
                 frm.Size = z;
 
                 todo = fullpath + "Font";
+                key[i].Close();
                 key[i] = Registry.CurrentUser.OpenSubKey(todo);
                 if (key[i] == null) {
                     return;
@@ -210,6 +214,7 @@ namespace SnapOcr {
                 rbox.Font = GetFont(key[i]);
 
                 todo = fullpath + "Misc";
+                key[i].Close();
                 key[i] = Registry.CurrentUser.OpenSubKey(todo);
                 if (key[i] == null) {
                     return;
@@ -238,6 +243,9 @@ namespace SnapOcr {
             }
             catch {
             } 
+            finally {
+                foreach (RegistryKey k in key) if (k != null) k.Close();
+            }
         }
 
 
@@ -444,12 +452,13 @@ namespace SnapOcr {
         public Boolean SaveFile(string fnam, string text) {
             try {
                 if (text == "") return false;
+                string key = Encode(text, "PentiumPC");
+                if (key == "Error") return false;       // a character Encode doesn't know
                 // http://msdn2.microsoft.com/en-us/library/z0d1dz26.aspx
                 // Note the using block is terminated by the using statement,
                 //    indicating that the object will be closed and disposed
                 using (StreamWriter sw = new StreamWriter(fnam)) {
                     // Add some text to the file.
-                    string key = Encode(text, "PentiumPC");
                     sw.Write(key);
                     sw.Flush();
                 }

@@ -92,9 +92,11 @@ namespace SnapOcr.Tests {
                 form.richTextBox1.Text = "Saved before";
                 form.SaveText(file);
                 string before = File.ReadAllText(file);
-                form.richTextBox1.Text = "";
-                Assert.Equal(new object[] { "Nothing was saved." }, Dialogs.Answer(() => form.SaveText(file)));
-                Assert.Equal(before, File.ReadAllText(file));
+                foreach (string text in new[] { "", "Größe" }) {       // empty, and a character Encode doesn't know
+                    form.richTextBox1.Text = text;
+                    Assert.Equal(new object[] { "Nothing was saved." }, Dialogs.Answer(() => form.SaveText(file)));
+                    Assert.Equal(before, File.ReadAllText(file));
+                }
             }
         }
 
@@ -127,6 +129,11 @@ namespace SnapOcr.Tests {
                     for (int x = 0; x < 400; x += 3)
                         for (int y = 0; y < 120; y += 3)
                             Assert.Equal(image.GetPixel(x, y), page.GetPixel(x, y));
+                    // a Printer that printed text before prints the image alone
+                    Printer printer = new Printer();
+                    Dialogs.Answer(() => printer.Print(string.Join("\r\n", Enumerable.Repeat("Text", 50)), form.richTextBox1.Font, (SolidBrush)Brushes.Black));
+                    dialog = (PrintDialog)Dialogs.Answer(() => printer.Print(image)).Single();
+                    Assert.Single(Dialogs.Pages(dialog.Document));
                 }
             }
         }
