@@ -6,7 +6,7 @@ using MODI = Microsoft.Office.Interop.MODI;
 namespace SnapOcr {
     public partial class Form1 : Form {
 
-        public static int zoom = 100, wordwrap = 1, landx = 0;
+        public static int zoom = 100, wordwrap = 1, language = 0;
 
         // OCR languages in the order of the Language menu
         static MODI.MiLANGUAGES[] languages = {
@@ -22,7 +22,7 @@ namespace SnapOcr {
             new Utility().GetReg(this, richTextBox1);
             wordWrapToolStripMenuItem.Checked = wordwrap == 1;
             richTextBox1.ZoomFactor = zoom / 100f;
-            SetLanguage(landx);
+            SetLanguage(language);
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e) {
@@ -43,7 +43,7 @@ namespace SnapOcr {
                 image = Image.FromFile(fnam);
                 printImageToolStripMenuItem.Enabled = true;
                 doc.Create(fnam);
-                doc.OCR(languages[landx], true, true);
+                doc.OCR(languages[language], true, true);
                 richTextBox1.Text = ((MODI.Image)doc.Images[0]).Layout.Text;
             }
             catch (Exception exep) {
@@ -95,7 +95,7 @@ namespace SnapOcr {
         }
 
         void SetLanguage(int index) {
-            landx = index;
+            language = index;
             for (int i = 0; i < languageToolStripMenuItem.DropDownItems.Count; i++) {
                 ((ToolStripMenuItem)languageToolStripMenuItem.DropDownItems[i]).Checked = i == index;
             }

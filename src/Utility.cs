@@ -163,7 +163,7 @@ namespace SnapOcr {
                 }
 
                 // The first parameter is a blank character (no name)
-                registryKey[i-1].SetValue("", Form1.landx, RegistryValueKind.DWord);
+                registryKey[i-1].SetValue("", Form1.language, RegistryValueKind.DWord);
             }
             catch {
             } 
@@ -239,7 +239,7 @@ namespace SnapOcr {
                     return;
                 }
 
-                Form1.landx = (int)key[i+10].GetValue("");
+                Form1.language = (int)key[i+10].GetValue("");
             }
             catch {
             } 

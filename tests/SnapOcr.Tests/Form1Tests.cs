@@ -14,7 +14,7 @@ namespace SnapOcr.Tests {
 
         public Form1Tests() {
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\Sample Vendor Co", false);     // each test starts afresh
-            Form1.zoom = 100; Form1.wordwrap = 1; Form1.landx = 0;
+            Form1.zoom = 100; Form1.wordwrap = 1; Form1.language = 0;
         }
 
         static Form1 Start() {
@@ -37,14 +37,14 @@ namespace SnapOcr.Tests {
                 Choose(form, 2);
                 form.Close();
             }
-            Form1.zoom = 100; Form1.wordwrap = 1; Form1.landx = 0;      // only the registry remembers
+            Form1.zoom = 100; Form1.wordwrap = 1; Form1.language = 0;      // only the registry remembers
             using (Form1 form = Start()) {
                 Assert.Equal(new Point(40, 50), form.Location);
                 Assert.Equal(new Size(500, 300), form.Size);
                 Assert.False(form.richTextBox1.WordWrap);
                 Assert.False(form.wordWrapToolStripMenuItem.Checked);
                 Assert.Equal(1.5f, form.richTextBox1.ZoomFactor);
-                Assert.Equal(2, Form1.landx);
+                Assert.Equal(2, Form1.language);
                 Assert.Equal(new[] { false, false, true },
                     form.languageToolStripMenuItem.DropDownItems.Cast<ToolStripMenuItem>().Select(i => i.Checked));
             }
