@@ -355,7 +355,7 @@ namespace SnapOcr {
             }
         }
 
-        public String Encode(String key, String pass) {
+        public String Encode(String text, String pass) {
             string source   = "~!@#$%^&*()_+QWERTYUIOP{}|ASD FGHJKL:\"ZXCVBNM<>?`1234567890-=qwerty";
             source += "uiop[]\\asdfghjkl;'zxcvbnm,./\r\n";
 
@@ -365,18 +365,15 @@ namespace SnapOcr {
             string sourceB  = "Pd9SNBxrQqMZse,u8@Gb\"w_E:I!0$C^H3&nA(R'K[6ckl`o#1{7m+ Ypz-%y>h?Ov\\W";
             sourceB += "}i5gfJ)X.4L/=Uj*|T~FDV;at<2]";
 
-            string dest = key;
-            string passWord = pass;
-
-            int l1 = dest.Length;
-            int l2 = passWord.Length;
+            int l1 = text.Length;
+            int l2 = pass.Length;
             int i, j, k, bit;
             Char n;
             string retStr = "";
 
             j = 0;
             for (i = 0; i < l2; i++) {
-                k = source.IndexOf(passWord[i]);
+                k = source.IndexOf(pass[i]);
                 if (k == -1) return "Error";
                 j += k;
             }
@@ -384,7 +381,7 @@ namespace SnapOcr {
             j = j + 1000 * j;     // make bigger to get out of password pattern
             bit = 0;
             for (i = 0; i < l1; i++) {
-                n = dest[i];    //  replace the Character
+                n = text[i];    //  replace the Character
                 if (n == '\r' || n == '\n' || n == '\t') {            // do not replace these
                     retStr += n;
                     if (bit > 32) bit = 0;
@@ -404,24 +401,22 @@ namespace SnapOcr {
             return retStr;
         }
 
-        public String Decode(string key, string pass) {
+        public String Decode(string text, string pass) {
             string source   = "~!@#$%^&*()_+QWERTYUIOP{}|ASD FGHJKL:\"ZXCVBNM<>?`1234567890-=qwerty";
             source += "uiop[]\\asdfghjkl;'zxcvbnm,./\r\n";
             string sourceA  = "SxqGb\"wv8PehrQRf5M]9 tu@B(m,'p1^sd>?W+ZN\\K-!7E4a}6yV<ki`olC)2IgT~X";
             sourceA += ":#0$L*JH%&_Y3U=[j;O{|Azcn./FD";
             string sourceB  = "Pd9SNBxrQqMZse,u8@Gb\"w_E:I!0$C^H3&nA(R'K[6ckl`o#1{7m+ Ypz-%y>h?Ov\\W";
             sourceB += "}i5gfJ)X.4L/=Uj*|T~FDV;at<2]";
-            string dest = key;
-            string passWord = pass;
-            int l1 = dest.Length;
-            int l2 = passWord.Length;
+            int l1 = text.Length;
+            int l2 = pass.Length;
             int i, j, k, bit;
             Char n;
             string retStr = "";
 
             j = 0;
             for (i = 0; i < l2; i++) {			// add up the password's source indexes
-                k = source.IndexOf(passWord[i]);
+                k = source.IndexOf(pass[i]);
                 if (k == -1) return "Error";     // character not in the source table
                 j += k;
             }
@@ -429,7 +424,7 @@ namespace SnapOcr {
             j = j + 1000 * j;   // make bigger to get out of password pattern
             bit = 0;
             for (i = 0; i < l1; i++) {
-                n = key[i];    //  replace the Character
+                n = text[i];    //  replace the Character
                 if (n == '\r' || n == '\n' || n == '\t') {
                     if (bit > 32) bit = 0;
                     retStr += n;
@@ -452,14 +447,14 @@ namespace SnapOcr {
         public Boolean SaveFile(string fnam, string text) {
             try {
                 if (text == "") return false;
-                string key = Encode(text, "PentiumPC");
-                if (key == "Error") return false;       // a character Encode doesn't know
+                string encoded = Encode(text, "PentiumPC");
+                if (encoded == "Error") return false;       // a character Encode doesn't know
                 // http://msdn2.microsoft.com/en-us/library/z0d1dz26.aspx
                 // Note the using block is terminated by the using statement,
                 //    indicating that the object will be closed and disposed
                 using (StreamWriter sw = new StreamWriter(fnam)) {
                     // Add some text to the file.
-                    sw.Write(key);
+                    sw.Write(encoded);
                     sw.Flush();
                 }
                 return true;
