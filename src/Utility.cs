@@ -175,7 +175,6 @@ namespace SnapOcr {
 
         public void GetReg(Form frm, RichTextBox rbox) {
             string fullpath = @"Software\Sample Vendor Co\SnapOcr\";
-            string todo;
             Point p = new Point();
             Size z = new Size();
             RegistryKey[] key = new RegistryKey[20];
@@ -184,8 +183,7 @@ namespace SnapOcr {
             try {
 
                 // First we set up the subkey for the position of the window
-                todo = fullpath + "Position";
-                key[i] = Registry.CurrentUser.OpenSubKey(todo);
+                key[i] = Registry.CurrentUser.OpenSubKey(fullpath + "Position");
                 if (key[i] == null) {
                     return;
                 }
@@ -205,17 +203,15 @@ namespace SnapOcr {
                 frm.Location = p;
                 frm.Size = z;
 
-                todo = fullpath + "Font";
                 key[i].Close();
-                key[i] = Registry.CurrentUser.OpenSubKey(todo);
+                key[i] = Registry.CurrentUser.OpenSubKey(fullpath + "Font");
                 if (key[i] == null) {
                     return;
                 }
                 rbox.Font = GetFont(key[i]);
 
-                todo = fullpath + "Misc";
                 key[i].Close();
-                key[i] = Registry.CurrentUser.OpenSubKey(todo);
+                key[i] = Registry.CurrentUser.OpenSubKey(fullpath + "Misc");
                 if (key[i] == null) {
                     return;
                 }
@@ -298,9 +294,6 @@ namespace SnapOcr {
                 RegistryKey keyfont;
                 keyfont = rb.OpenSubKey("lfHeight");
                 lf.lfHeight = (int)keyfont.GetValue("");
-
-                keyfont = rb.OpenSubKey("lfWidth");
-                lf.lfWidth = (int)keyfont.GetValue("");
 
                 keyfont = rb.OpenSubKey("lfWidth");
                 lf.lfWidth = (int)keyfont.GetValue("");
