@@ -17,13 +17,13 @@ namespace Microsoft.Office.Interop.MODI {
 
         public Images Images { get; private set; } = new Images();
 
-        public void Create(string FileOpen) {
-            file = FileOpen;
+        public void Create(string fileName) {
+            file = fileName;
         }
 
-        public void OCR(MiLANGUAGES LangId, bool OCROrientImage, bool OCRStraightenImage) {
+        public void OCR(MiLANGUAGES language, bool orientImage, bool straightenImage) {
             string lang;
-            switch (LangId) {
+            switch (language) {
                 case MiLANGUAGES.miLANG_GERMAN: lang = "deu"; break;
                 case MiLANGUAGES.miLANG_FRENCH: lang = "fra"; break;
                 default: lang = "eng"; break;
@@ -43,7 +43,7 @@ namespace Microsoft.Office.Interop.MODI {
             }
         }
 
-        public void Close(bool SaveCall) {
+        public void Close(bool saveChanges) {
             file = null;
             Images = new Images();
         }
