@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SnapOcr.Tests {
-    // The jobs, through the main window as a user drives it
+    // What a user does, through the main window
     public class Form1Tests {
 
         public Form1Tests() {
@@ -152,7 +152,7 @@ namespace SnapOcr.Tests {
                 Assert.False(form.richTextBox1.WordWrap);
                 form.Close();
             }
-            // the font is saved (Mono can't restore it, see NOTES)
+            // the font is saved (Mono's Font.FromLogFont can't restore it)
             RegistryKey face = Registry.CurrentUser.OpenSubKey(@"Software\Sample Vendor Co\SnapOcr\Font\lfFaceName");
             Assert.Equal(FontFamily.GenericSerif.Name, face.GetValue(""));
         }
